@@ -83,6 +83,7 @@ namespace SecureTEL
 			this.quitToolStripMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.X)));
 			this.quitToolStripMenuItem.Size = new System.Drawing.Size(138, 22);
 			this.quitToolStripMenuItem.Text = "Quit";
+			this.quitToolStripMenuItem.Click += new System.EventHandler(this.quitToolStripMenuItem_Click);
 			// 
 			// toolsToolStripMenuItem
 			// 

@@ -31,6 +31,10 @@ namespace SecureTEL
 
         private void bCall_Click(object sender, EventArgs e)
         {
+            // Mono's RadioButton flips Checked before Click even with AutoCheck off: undo that.
+            if (sender == bCall && Type.GetType("Mono.Runtime") != null)
+                bCall.Checked = !bCall.Checked;
+
             try
             {
                 // bCall has AutoCheck off, so Checked reflects only the call state set by Pickup
@@ -396,5 +400,10 @@ namespace SecureTEL
             About about = new About();
             about.ShowDialog();
         }
+
+		private void quitToolStripMenuItem_Click(object sender, EventArgs e)
+		{
+			Close();
+		}
 	}
 }
