@@ -133,9 +133,10 @@ namespace SecureTEL.Tests
 			Assert.Equal(Peer.Data("local.pfx"), peer.OnUI(() => Peer.Field<TextBox>(prefs, "txtCertificate").Text));
 
 			peer.OnUI(() => Peer.Field<TextBox>(prefs, "txtPassword").Text = "wrong");
-			peer.Form.BeginInvoke((MethodInvoker)delegate { peer.Press(prefs, "OK"); });
+			IAsyncResult ok = peer.Form.BeginInvoke((MethodInvoker)delegate { peer.Press(prefs, "OK"); });
 			peer.Press(peer.WaitFor(f => f.Text.EndsWith("Exception")), "OK");
-			Assert.True((bool)peer.OnUI(() => prefs.Visible));
+			peer.Form.EndInvoke(ok);
+			Assert.Equal(DialogResult.None, prefs.DialogResult);
 			Assert.Same(local, Globals.LocalCertificate);
 
 			peer.OnUI(() => Peer.Field<TextBox>(prefs, "txtPassword").Text = "test");
