@@ -70,9 +70,16 @@ namespace SecureTEL
                 }
                 else
                 {
-                    // The remote side is hung up first, then the local one.
-                    Remote.RemoteCallEndpoint.Hangup();
-                    Remote.LocalCallEndpoint.Hangup();
+                    // The remote side is hung up first, then the local one, even when the remote
+                    // cannot be reached.
+                    try
+                    {
+                        Remote.RemoteCallEndpoint.Hangup();
+                    }
+                    finally
+                    {
+                        Remote.LocalCallEndpoint.Hangup();
+                    }
                 }
             }
             catch (Exception x)

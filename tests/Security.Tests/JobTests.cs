@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Security.Cryptography.X509Certificates;
 using System.Threading;
 using System.Threading.Tasks;
@@ -32,6 +33,22 @@ namespace SecureTEL.Tests
 
 			peer.Dial().Hangup();
 			Assert.Equal("Hangup", peer.Status);
+			Assert.Null(Remote.RemoteCallEndpoint);
+		}
+
+		[Fact]
+		public void HangupWithThePeerGoneEndsTheCall()
+		{
+			peer.Call();
+			Remote.RemoteCallEndpoint = (CallEndpoint)Activator.GetObject(typeof(CallEndpoint), "tcp://127.0.0.1:1/CallEndpoint");
+			// Enter in the host box, as the call button does
+			IAsyncResult hangup = peer.Form.BeginInvoke((MethodInvoker)delegate
+			{
+				typeof(Main).GetMethod("txtHost_KeyUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(peer.Form, new object[] { null, new KeyEventArgs(Keys.Return) });
+			});
+			peer.Press(peer.WaitFor(f => f.Text.EndsWith("Exception")), "OK");
+			peer.Form.EndInvoke(hangup);
+			Assert.False(Peer.Field<RadioButton>(peer.Form, "bCall").Checked);
 			Assert.Null(Remote.RemoteCallEndpoint);
 		}
 
