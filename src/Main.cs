@@ -280,21 +280,20 @@ namespace SecureTEL
 			if (remote) fmt = 'b';
 			else fmt = 'i';
 
-			// Preload empty HTML if none exists yet
-			if (null == wbChat.Document)
-				wbChat.DocumentText = "<html><head><meta http-equiv=\"content-type\" content=\"text/html; charset=UTF-8\"></head><body>";
-
-			// Append formatted text message at end
-			HtmlDocument doc = wbChat.Document;
 			// The message is HTML-encoded, so markup typed by either side shows as plain text.
-			doc.Write(
-				string.Format(
+			string line = string.Format(
                     "{3}, {4}:<br>&nbsp;<{0}>{1}</{2}><br>",
                     fmt, System.Net.WebUtility.HtmlEncode(Message), fmt,
                     DateTime.Now.ToLongTimeString(),
                     remote ? "They" : "We"
-                )
-			);
+                );
+
+			// Preload empty HTML if none exists yet. It loads later, so the first message goes in
+			// with it; later ones are appended at the end.
+			if (null == wbChat.Document)
+				wbChat.DocumentText = "<html><head><meta http-equiv=\"content-type\" content=\"text/html; charset=UTF-8\"></head><body>" + line;
+			else
+				wbChat.Document.Write(line);
 		}
 
 		#endregion

@@ -53,6 +53,12 @@ namespace SecureTEL.Tests
 		}
 
 		[Fact]
+		public void ChatLineReachesThePeer()
+		{
+			peer.Dial().TextMessage("<b>hello</b>");
+		}
+
+		[Fact]
 		public void CallWithoutLocalCertificateIsRefused()
 		{
 			X509Certificate2 local = Globals.LocalCertificate;
