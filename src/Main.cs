@@ -178,7 +178,9 @@ namespace SecureTEL
         private void bwSendFile_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             BackgroundWorker bg = (BackgroundWorker)sender;
+            Transfers[bg].Stream.Close();
             Transfers[bg].Form.Close();
+            Transfers.Remove(bg);
             SetStatus("Transfer completed");
         }
 

@@ -2,7 +2,10 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.Remoting.Messaging;
+using System.Runtime.Remoting.Proxies;
 using System.Security.Cryptography.X509Certificates;
+using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
@@ -126,6 +129,39 @@ namespace SecureTEL.Tests
 			peer.Press(peer.WaitFor(f => f.Text == fi.Name), "OK");
 			Assert.Equal(data, File.ReadAllBytes(saved));
 			Assert.False((bool)peer.OnUI(() => Application.OpenForms.OfType<Transfer>().Any()));
+		}
+
+		/* The test takes the file as the peer, keeping its bytes */
+		class Receiver : RealProxy
+		{
+			public MemoryStream Data = new MemoryStream();
+
+			public Receiver() : base(typeof(CallEndpoint)) { }
+
+			public override IMessage Invoke(IMessage msg)
+			{
+				IMethodCallMessage call = (IMethodCallMessage)msg;
+				byte[] data = (byte[])call.Args[1];
+				if (data != null) Data.Write(data, 0, data.Length);
+				return new ReturnMessage(null, null, 0, call.LogicalCallContext, call);
+			}
+		}
+
+		[Fact]
+		public void SentFileIsReleased()
+		{
+			string sent = Path.Combine(peer.Dir, "sent.txt");
+			File.WriteAllText(sent, "hello");
+			peer.Call();
+			Receiver receiver = new Receiver();
+			Remote.RemoteCallEndpoint = (CallEndpoint)receiver.GetTransparentProxy();
+
+			Peer.Field<OpenFileDialog>(peer.Form, "of").FileName = sent;
+			peer.Form.BeginInvoke((MethodInvoker)Peer.Field<Button>(peer.Form, "bSendFile").PerformClick);
+			peer.Press(peer.WaitFor(f => f.Text == "Send File"), "Open");
+			Assert.True(SpinWait.SpinUntil(() => peer.Status == "Transfer completed", 5000));
+			Assert.Equal("hello", Encoding.ASCII.GetString(receiver.Data.ToArray()));
+			File.Open(sent, FileMode.Open, FileAccess.Write).Close();
 		}
 
 		[Fact]
