@@ -190,6 +190,7 @@ namespace SecureTEL
         {
 			if (of.ShowDialog() == DialogResult.Cancel) return;
 
+			FileStream fs = null;
 			try
 			{
 				/* Set up the background worker */
@@ -201,10 +202,10 @@ namespace SecureTEL
 				bg.RunWorkerCompleted += new RunWorkerCompletedEventHandler(bwSendFile_RunWorkerCompleted);
 
 				/* Open the selected file */
-				FileStream fs = new FileStream(of.FileName, FileMode.Open, FileAccess.Read, FileShare.Read);
+				fs = new FileStream(of.FileName, FileMode.Open, FileAccess.Read, FileShare.Read);
 
 				// For an empty file nothing is announced and no worker runs.
-				if (fs.Length == 0) return;
+				if (fs.Length == 0) { fs.Close(); return; }
 
 				/* Get a filesystem stream and MD5 it */
 				FileInfo fi = new FileInfo(System.IO.Path.GetFileName(of.FileName), (uint)fs.Length, Globals.GetStreamMD5(fs));
@@ -231,6 +232,7 @@ namespace SecureTEL
 			}
 			catch (Exception x)
 			{
+				if (fs != null) fs.Close();
 				MessageBox.Show(x.Message, x.GetType().Name,
 					MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
