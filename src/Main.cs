@@ -164,6 +164,7 @@ namespace SecureTEL
             {
                 MessageBox.Show(x.Message, x.GetType().Name,
                     MessageBoxButtons.OK, MessageBoxIcon.Error);
+                e.Cancel = true;
             }
         }
 
@@ -181,7 +182,8 @@ namespace SecureTEL
             Transfers[bg].Stream.Close();
             Transfers[bg].Form.Close();
             Transfers.Remove(bg);
-            SetStatus("Transfer completed");
+            // A failed or cancelled transfer ends with Cancelled set
+            SetStatus(e.Cancelled ? "Transfer aborted" : "Transfer completed");
         }
 
 		/* Here we use a background worker to send a file to the other party so as the main thread is not
