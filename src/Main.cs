@@ -105,7 +105,15 @@ namespace SecureTEL
 		{
 			if (e.KeyCode == Keys.Return)
 			{
-				TextMessage(txtSay.Text, false);
+				try
+				{
+					TextMessage(txtSay.Text, false);
+				}
+				catch (Exception x)
+				{
+					MessageBox.Show(x.Message, x.GetType().Name,
+						MessageBoxButtons.OK, MessageBoxIcon.Error);
+				}
 				txtSay.Clear();
 			}
 		}

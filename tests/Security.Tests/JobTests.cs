@@ -40,17 +40,20 @@ namespace SecureTEL.Tests
 		}
 
 		[Fact]
-		public void HangupWithThePeerGoneEndsTheCall()
+		public void WithThePeerGoneChatFailsAndHangupEndsTheCall()
 		{
 			peer.Call();
 			Remote.RemoteCallEndpoint = (CallEndpoint)Activator.GetObject(typeof(CallEndpoint), "tcp://127.0.0.1:1/CallEndpoint");
-			// Enter in the host box, as the call button does
-			IAsyncResult hangup = peer.Form.BeginInvoke((MethodInvoker)delegate
+			// Enter in the chat box, then in the host box, as the call button does
+			foreach (string box in new[] { "txtSay", "txtHost" })
 			{
-				typeof(Main).GetMethod("txtHost_KeyUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(peer.Form, new object[] { null, new KeyEventArgs(Keys.Return) });
-			});
-			peer.Press(peer.WaitFor(f => f.Text.EndsWith("Exception")), "OK");
-			peer.Form.EndInvoke(hangup);
+				IAsyncResult enter = peer.Form.BeginInvoke((MethodInvoker)delegate
+				{
+					typeof(Main).GetMethod(box + "_KeyUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(peer.Form, new object[] { null, new KeyEventArgs(Keys.Return) });
+				});
+				peer.Press(peer.WaitFor(f => f.Text.EndsWith("Exception")), "OK");
+				peer.Form.EndInvoke(enter);
+			}
 			Assert.False(Peer.Field<RadioButton>(peer.Form, "bCall").Checked);
 			Assert.Null(Remote.RemoteCallEndpoint);
 		}
