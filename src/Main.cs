@@ -412,7 +412,7 @@ namespace SecureTEL
 		private void tmrBufLevel_Tick(object sender, EventArgs e)
 		{
 			// BufferLevel is shown on the default 0 to 100 bar scale.
-			tsProgress.ProgressBar.Value = (int)Globals.BufferLevel;
+			tsProgress.ProgressBar.Value = Globals.BufferLevel;
 		}
 
         private void aboutToolStripMenuItem_Click(object sender, EventArgs e)
