@@ -14,11 +14,11 @@ using Xunit;
 
 namespace SecureTEL.Tests
 {
-	public class JobTests : IClassFixture<Peer>
+	public class ProgramTests : IClassFixture<Peer>
 	{
 		private Peer peer;
 
-		public JobTests(Peer peer)
+		public ProgramTests(Peer peer)
 		{
 			this.peer = peer;
 		}
